@@ -30,9 +30,11 @@ namespace Bpm
             // refreshed.
             if (!File.Exists(imagepath))
             {
-                Stream img = type.Assembly.GetManifestResourceStream(type, image);
-                System.Drawing.Image nimg = new Bitmap(img);
-                nimg.Save(imagepath);
+                using (Stream img = type.Assembly.GetManifestResourceStream(type, image))
+                using (System.Drawing.Image nimg = new Bitmap(img))
+                {
+                    nimg.Save(imagepath);
+                }
             }
             // A file URI lets the designer load the picture straight from disk.
             Uri uri = new Uri(imagepath);
