@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Configuration;
+using System.Security;
 using System.ServiceModel;
 using System.ServiceModel.Activation;
 
@@ -31,6 +32,11 @@ namespace BPM
         [OperationContract]
         public Dictionary<string, string> GetAllSettings()
         {
+            if (!System.Web.HttpContext.Current.User.Identity.IsAuthenticated)
+            {
+                throw new SecurityException("GetAllSettings needs an authenticated caller.");
+            }
+
             Dictionary<string, string> ret = new Dictionary<string, string>();
 
             foreach (string key in ConfigurationManager.AppSettings.AllKeys)
