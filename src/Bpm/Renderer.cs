@@ -24,8 +24,6 @@ namespace Bpm
 
             string imagepath = Path.Combine(tempPath,fileName);
 
-            Unit unit = new Unit(600);
-
             // The picture is written to the temp folder once and reused; an existing file is never
             // refreshed.
             if (!File.Exists(imagepath))
