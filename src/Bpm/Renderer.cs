@@ -28,10 +28,10 @@ namespace Bpm
             // refreshed.
             if (!File.Exists(imagepath))
             {
-                using (Stream img = type.Assembly.GetManifestResourceStream(type, image))
-                using (System.Drawing.Image nimg = new Bitmap(img))
+                using (Stream stream = type.Assembly.GetManifestResourceStream(type, image))
+                using (System.Drawing.Image bitmap = new Bitmap(stream))
                 {
-                    nimg.Save(imagepath);
+                    bitmap.Save(imagepath);
                 }
             }
             // A file URI lets the designer load the picture straight from disk.
